@@ -78,7 +78,7 @@ namespace UnityEngine
         internal void Call(string methodName)
         {
             MethodInfo method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            if (method != null && method.GetParameters().Length == 0)
+            if (method != null)
                 method.Invoke(this, BindingFlags.DoNotWrapExceptions, null, null, null);
         }
     }
@@ -132,7 +132,7 @@ namespace UnityEngine
 
     public enum SystemLanguage
     {
-        Chinese, English, ChineseSimplified, ChineseTraditional
+        Chinese, English, ChineseSimplified
     }
 
     public static class Application
