@@ -32,11 +32,12 @@ public class GameLanguage
 
     public static string GetText(Languages language)
     {
-        // Only SystemLanguage.Chinese picks Chinese; every other device language, including
-        // ChineseSimplified and ChineseTraditional, gets English.
+        // Chinese, ChineseSimplified and ChineseTraditional devices get Chinese; any other, English.
         switch (Application.systemLanguage)
         {
             case SystemLanguage.Chinese:
+            case SystemLanguage.ChineseSimplified:
+            case SystemLanguage.ChineseTraditional:
                 return GetChineseLanguage(language);
         }
         // English is the default for every language not matched above.

@@ -132,7 +132,7 @@ namespace UnityEngine
 
     public enum SystemLanguage
     {
-        Chinese, English, ChineseSimplified
+        Chinese, English, ChineseSimplified, ChineseTraditional
     }
 
     public static class Application

@@ -61,7 +61,8 @@ public class ScriptTests
     [Theory]
     [InlineData(SystemLanguage.Chinese, "开始游戏")]
     [InlineData(SystemLanguage.English, "Start Game")]
-    [InlineData(SystemLanguage.ChineseSimplified, "Start Game")]
+    [InlineData(SystemLanguage.ChineseSimplified, "开始游戏")]
+    [InlineData(SystemLanguage.ChineseTraditional, "开始游戏")]
     public void GetTextFollowsDeviceLanguage(SystemLanguage language, string text)
     {
         Application.systemLanguage = language;
